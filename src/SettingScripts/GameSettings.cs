@@ -84,6 +84,10 @@ namespace SettingScripts
         public FloatSetting SimulationSize;
         public FloatSetting biomassDensity;
         public FloatSetting pelletSpawnConcentration;
+        public FloatSetting pelletSpawnSlicingFactor;
+        public FloatSetting pelletSpawnSlicingPower;
+        public FloatSetting pelletSpawnSizeFactor;
+        public FloatSetting pelletSpawnDrift;
         public FloatSetting plantGrowth;
         public FloatSetting pelletEnergy;
         public BoolSetting meatRot;
@@ -277,6 +281,15 @@ namespace SettingScripts
             // 1 is the lowest allowed value and means a uniform spread. Values up to 2.5 pack
             // pellets tighter around the spawn center.
             pelletSpawnConcentration = new FloatSetting { Name = "Pellet Spawn Concentration", HelperText = "Defines how densely the the pellet will be spawned around a spawn center. A value of 1 means that the distribution is uniform, a higher value makes the pellets denser around the center.", WikiLink = "Plant_Growth#Spawn_Density", DefaultValue = 1.25f, val = 1.25f, minValue = 1, maxValue = 2.5f, precision = 2 };
+            // The number of spawn points is the slicing factor raised to the slicing power. The
+            // defaults give 2^3.5 ≈ 11 points.
+            pelletSpawnSlicingFactor = new FloatSetting { Name = "Pellet Spawn Slicing Factor", HelperText = "The number of parts each slicing of the simulation area makes. The number of pellet spawn points is this factor raised to the slicing power.", WikiLink = "Plant_Growth#Spawn_Points", DefaultValue = 2, val = 2, minValue = 1, maxValue = 4, precision = 2 };
+            pelletSpawnSlicingPower = new FloatSetting { Name = "Pellet Spawn Slicing Power", HelperText = "The number of times the simulation area is sliced into pellet spawn points.", WikiLink = "Plant_Growth#Spawn_Points", DefaultValue = 3.5f, val = 3.5f, minValue = 0, maxValue = 5, precision = 1 };
+            // At 1, the spawn points together cover about the whole area; the coverage is the
+            // factor squared.
+            pelletSpawnSizeFactor = new FloatSetting { Name = "Pellet Spawn Size Factor", HelperText = "The size of each pellet spawn point relative to the size that makes them cover the simulation area together.", WikiLink = "Plant_Growth#Spawn_Size", DefaultValue = 1, val = 1, minValue = 0.25f, maxValue = 2, precision = 2 };
+            // A base-10 exponent: 0 gives a drift multiplier of 1, 1 gives 10 and -1 gives 0.1.
+            pelletSpawnDrift = new FloatSetting { Name = "Pellet Spawn Drift", HelperText = "How fast the pellet spawn points drift across the simulation area, as a power of ten.", WikiLink = "Plant_Growth#Spawn_Drift", DefaultValue = 0, val = 0, minValue = -2, maxValue = 2, precision = 1 };
             // Stored in energy per u² per second, but shown in micro-units. The default is 150 /
             // 1,000,000 = 0.00015. Factor 1,000,000 pairs it with "150 µE/u²s", and the
             // 500/1,000,000 maximum goes with 500.

@@ -44,6 +44,8 @@ namespace SimulationScripts
 
         [SerializeField] private Vector3[] spawnCenters;
 
+        [SerializeField] private PelletSpawnPoint[] spawnPoints;
+
         [SerializeField] private float spawnRadius;
 
         [SerializeField] private float sqrtSpawnRadius;
@@ -70,17 +72,13 @@ namespace SimulationScripts
         public void StartSpawner()
         {
             // Determine number of spawn centers
-            var spawnMax = 8;
-
-            // Scales from 2 centres at length 0 to 8 at length 1000; a length of 500 gives (int)(2
-            // + 6 * 0.5) = 5.
-            var numCenters = (int)(2 + (spawnMax - 2) * (simulationLength / 1000));
+            var numCenters = ComputeNSpawnPoints(GameSettings.Instance.pelletSpawnSlicingFactor.val,
+                GameSettings.Instance.pelletSpawnSlicingPower.val);
 
             spawnCenters = new Vector3[numCenters];
 
-            // Chosen so the centres' circles together cover roughly the square's area; with length
-            // 500 and 5 centres the radius is about 224.
-            spawnRadius = simulationLength / Mathf.Sqrt(numCenters);
+            spawnRadius = ComputeSpawnRadius(simulationLength, GameSettings.Instance.pelletSpawnSizeFactor.val,
+                numCenters);
 
             sqrtSpawnRadius = Mathf.Sqrt(spawnRadius);
 
@@ -91,6 +89,19 @@ namespace SimulationScripts
                 spawnCenters[i] = new Vector3(UnityEngine.Random.Range(-randomRange, randomRange),
                     UnityEngine.Random.Range(-randomRange, randomRange), 0);
 
+            // Each centre becomes a spawn point that drifts on its own.
+            spawnPoints = new PelletSpawnPoint[numCenters];
+            for (var i = 0; i < spawnPoints.Length; i++)
+            {
+                var pointObject = new GameObject("PelletSpawnPoint");
+                pointObject.transform.position = spawnCenters[i];
+                pointObject.transform.parent = transform;
+                spawnPoints[i] = pointObject.AddComponent<PelletSpawnPoint>();
+                spawnPoints[i].sr = pointObject.AddComponent<SpriteRenderer>();
+                spawnPoints[i].index = i;
+                spawnPoints[i].InitWithRadius(spawnRadius);
+            }
+
             // Must run before pelletProgress is seeded so totalBiomass matches the current size
             // setting.
             ComputeArea();
@@ -100,6 +111,23 @@ namespace SimulationScripts
             pelletProgress = 0.85f * (totalBiomass - 5000f);
             
             ResumeSpawner();
+        }
+
+        /// <summary>
+        /// The slicing factor raised to the slicing power, rounded, at least 1.
+        /// </summary>
+        public static int ComputeNSpawnPoints(float slicingFactor, float slicingPower)
+        {
+            return Mathf.Max(Mathf.RoundToInt(Mathf.Pow(slicingFactor, slicingPower)), 1);
+        }
+
+        /// <summary>
+        /// With a size factor of 1 the points' circles together cover roughly the square's area;
+        /// the share covered is the size factor squared.
+        /// </summary>
+        public static float ComputeSpawnRadius(float simulationSize, float spawnSizeFactor, int nSpawnPoints)
+        {
+            return simulationSize * spawnSizeFactor / Mathf.Sqrt(nSpawnPoints);
         }
 
         private static void ComputeArea()
@@ -184,18 +212,18 @@ namespace SimulationScripts
             
             // Move pellet spawner
 
-            randPos = spawnCenters[randCenterIndex] + offset * (offset.magnitude * spawnRadius);
+            randPos = spawnPoints[randCenterIndex].transform.position + offset * (offset.magnitude * spawnRadius);
             
             // Each spawn nudges its centre 1% of the radius toward the offset, so centres drift
             // slowly over time.
-            var newPos = spawnCenters[randCenterIndex] + offset * spawnRadius / 100;
+            var newPos = spawnPoints[randCenterIndex].transform.position + offset * spawnRadius / 100;
 
             // A move that would put the spawn circle outside the boundary is dropped and the
             // centre stays put.
             if (Mathf.Abs(newPos.x) < simulationLength - spawnRadius &&
                 Mathf.Abs(newPos.y) < simulationLength - spawnRadius)
             {
-                spawnCenters[randCenterIndex] = newPos;
+                spawnPoints[randCenterIndex].transform.position = newPos;
             }
 
 

@@ -1,0 +1,6 @@
+namespace SettingScripts
+{
+    public class BoolSetting : ChangingSetting<bool>
+    {
+    }
+}

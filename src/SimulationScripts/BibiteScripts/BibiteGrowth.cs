@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SimulationScripts.BibiteScripts
+{
+    public class BibiteGrowth : MonoBehaviour
+    {
+        public float maturity;
+    }
+}

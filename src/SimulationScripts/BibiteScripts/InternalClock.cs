@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SimulationScripts.BibiteScripts
+{
+    public class InternalClock : MonoBehaviour
+    {
+        public float timeAlive;
+    }
+}
