@@ -48,7 +48,7 @@ namespace Tests
             Assert.InRange(PlantCounter.Count, 700, 1000);
             Assert.Equal(PelletEnergy(), PlantCounter.Biomass + MeatCounter.Biomass, 0.5);
             spawner.UpdateBiomass();
-            Assert.StartsWith($"Plant pellets: {PlantCounter.Count}\nMeat pellets: 1\nBibites: 1\nEggs: 1", gui.text);
+            Assert.StartsWith($"Plant pellets: {PlantCounter.Count}\nMeat pellets: 1\nCreatures: 1\nEggs: 1", gui.text);
             Assert.Equal(0.05 * 1500 * 1500, spawner.biomass + PelletEnergy() + CreatureAndEggEnergy, 0.5);
             GameSettings.Instance.SimulationSize.val = 2000;
             GameSettings.Instance.biomassDensity.val = 0.1f;

@@ -20,11 +20,11 @@ namespace ManagementScripts
             biomassText.text =
                 $"Plant pellets: {numPellets}\n" +
                 $"Meat pellets: {numMeats}\n" +
-                $"Bibites: {numBibites}\n" +
+                $"Creatures: {numBibites}\n" +
                 $"Eggs: {numEggs}\n" +
                 $"Free biomass: {biomass:F0} E\n" +
                 $"Pellet biomass: {entityBiomass:F0} E\n" +
-                $"Bibite energy: {activeBibiteEnergy:F0} E\n" +
+                $"Creature energy: {activeBibiteEnergy:F0} E\n" +
                 $"Egg biomass: {eggBiomass:F0} E\n" +
                 $"Plant mass: {plantMass:F0} E\n" +
                 $"Meat mass: {meatMass:F0} E";
