@@ -93,6 +93,7 @@ namespace Host
                     case Slider slider: Console.WriteLine($"  slider: {slider.value} [{slider.minValue}, {slider.maxValue}]"); break;
                     case Toggle toggle: Console.WriteLine("  toggle: " + (toggle.isOn ? "on" : "off")); break;
                     case Image image: Console.WriteLine("  color: " + image.color); break;
+                    case SpriteRenderer sprite: Console.WriteLine("  sprite: " + (sprite.enabled ? "shown" : "hidden")); break;
                     case MonoBehaviour script when script.GetType().Namespace?.StartsWith("UnityEngine") != true:
                         ShowScript(script);
                         break;
