@@ -173,8 +173,7 @@ public class GameSettingsHandle : MonoBehaviour
         moveCostSlider.value = GameSettings.Instance.moveCost;
     }
     /// <summary>
-    /// Defaults here repeat the property initializers in GameSettings, except wowFactor (0.1 here,
-    /// 0 there) and bibiteGrowth (2 here, 1 there). Change both places together.
+    /// Defaults here repeat the property initializers in GameSettings. Change both places together.
     /// </summary>
     public void ResetValues()
     {
@@ -195,11 +194,11 @@ public class GameSettingsHandle : MonoBehaviour
         GameSettings.Instance.clkSpeed = 1f;
         GameSettings.Instance.diet = 0.5f;
         GameSettings.Instance.pherosense = 1f;
-        GameSettings.Instance.wowFactor = 0.1f;
+        GameSettings.Instance.wowFactor = 0f;
         GameSettings.Instance.areaSize = 1500f;
         GameSettings.Instance.biomassDensity = 0.75f;
         GameSettings.Instance.pelletGrowth = 200f;
-        GameSettings.Instance.bibiteGrowth = 2f;
+        GameSettings.Instance.bibiteGrowth = 1f;
         GameSettings.Instance.pelletSize = 100f;
         GameSettings.Instance.meatRot = true;
         GameSettings.Instance.meatRotTime = 50f;

@@ -52,7 +52,7 @@ public class SettingsSaver : MonoBehaviour
 
         if (path[0] != "")
         {
-            StreamReader sr = new StreamReader(path[0]);
+            using StreamReader sr = new StreamReader(path[0]);
             string json = sr.ReadToEnd();
             // Keys missing from the file keep the class initializer defaults, not the current
             // values.

@@ -95,7 +95,7 @@ namespace Tests
                     Nodes = new object[] { new { Index = top } },
                     Synapses = new object[]
                     {
-                        new { NodeIn = 0, NodeOut = 24, Weight = 2.5, En = true }, new { NodeIn = 1, NodeOut = 25, Weight = 3, En = true },
+                        new { NodeIn = 0, NodeOut = 24, Weight = 2.5, En = true }, new { NodeIn = 1, NodeOut = 25, Weight = 3 },
                         new { NodeIn = 2, NodeOut = top, Weight = "18", En = false }, new { NodeIn = 3, NodeOut = top + 1, Weight = 1, En = true },
                     },
                 },

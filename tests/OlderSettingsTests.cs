@@ -83,14 +83,14 @@ namespace Tests
 
             Click("Reset");
 
-            var defaults = new GameSettings { wowFactor = 0.1f, bibiteGrowth = 2 };
+            var defaults = new GameSettings();
             foreach (var (setting, slider) in Sliders())
             {
                 var expected = (float)setting.GetValue(defaults);
                 Assert.Equal(expected, (float)setting.GetValue(GameSettings.Instance));
                 Assert.Equal(expected, slider.value);
             }
-            Assert.Equal(0.1f, GameSettings.Instance.wowFactor);
+            Assert.Equal(0f, GameSettings.Instance.wowFactor);
             Assert.True(GameSettings.Instance.meatRot);
             Assert.True(Find<Toggle>("meatRot").isOn);
         }

@@ -64,7 +64,7 @@ namespace SettingScripts
             // means the dialog was cancelled.
             if (path[0] != "")
             {
-                var reader = new StreamReader(path[0]);
+                using var reader = new StreamReader(path[0]);
                 
                 var file = reader.ReadToEnd();
 

@@ -472,9 +472,9 @@ namespace SimulationScripts.BibiteScripts
                                             synap.Weight = 1f;
                                         }
 
-                                        // A newly added synapse needs En in the record, because
-                                        // .Value throws when it is missing.
-                                        synap.En = synaps.En.Value;
+                                        // A newly added synapse without En in the record is
+                                        // enabled, as one without a weight gets weight 1.
+                                        synap.En = synaps.En ?? true;
                                         dis.synapse.Add(synap);
                                         dis.nSynaps++;
                                     }
@@ -590,15 +590,14 @@ namespace SimulationScripts.BibiteScripts
                                         a.Affinity = 1f-disdotgene.genes[18];
                                     }
 
-                                    // Removing while walking forward skips the entry right after a
-                                    // removed one, so back-to-back duplicates of a material may
-                                    // survive.
+                                    // The index steps back after a removal, so back-to-back
+                                    // duplicates of a material are all removed.
                                     for (int i = 0; i < dis.stomach.stomachContents.Count; i++)
                                     {
                                         {
                                             if (dis.stomach.stomachContents[i].Material == a.Material)
                                             {
-                                                dis.stomach.stomachContents.RemoveAt(i);
+                                                dis.stomach.stomachContents.RemoveAt(i--);
                                             }
                                         }
                                     }
