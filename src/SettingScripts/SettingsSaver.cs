@@ -37,8 +37,8 @@ namespace SettingScripts
             string fileString = SerializationHelper.SerializeSettings().ToString();
 
 
-            var extensions = new[] { new StandaloneFileBrowser.ExtensionFilter("Bibites Settings", "bb8settings")};
-            var path = StandaloneFileBrowser.StandaloneFileBrowser.SaveFilePanel("Save File", defaultPath, "SimulationSettings", extensions);
+            var extensions = new[] { new SFB.ExtensionFilter("Bibites Settings", "bb8settings")};
+            var path = SFB.StandaloneFileBrowser.SaveFilePanel("Save File", defaultPath, "SimulationSettings", extensions);
 
             // An empty path means the save dialog was cancelled; nothing is written. Otherwise an
             // existing file is overwritten, not appended to.
@@ -54,8 +54,8 @@ namespace SettingScripts
         public void LoadSettings()
         {
             // Loading also accepts plain .json files besides the save format.
-            var extensions = new[] { new StandaloneFileBrowser.ExtensionFilter("Bibites Settings", "bb8settings", "json") };
-            var path = StandaloneFileBrowser.StandaloneFileBrowser.OpenFilePanel("Open File", defaultPath, extensions, false);
+            var extensions = new[] { new SFB.ExtensionFilter("Bibites Settings", "bb8settings", "json") };
+            var path = SFB.StandaloneFileBrowser.OpenFilePanel("Open File", defaultPath, extensions, false);
 
             if (path == null) return;
             if (path.Length == 0) return;
