@@ -33,7 +33,7 @@ public class ProceduralSpriter : MonoBehaviour
             img = GetComponent<Image>();
         }
 
-        float w = (Mathf.Min(r, Mathf.Min(g, b)));
+        float w = Mathf.Min(r, Mathf.Min(g, b));
 
         // Each channel is one plus its value minus the larger other channel, clamped to 0..1. For
         // r=0.8, g=0.2, b=0.4, red becomes 1 and green 0.4.

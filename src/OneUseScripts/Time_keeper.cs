@@ -68,7 +68,7 @@ namespace OneUseScripts
                     sum += deltatimes[i];
 
                 // Average frame rate over the window: 100 frames summing to 2 seconds gives 50.
-                return (float)deltatimes.Count / sum;
+                return deltatimes.Count / sum;
             }
             else
                 return 0;
