@@ -18,8 +18,7 @@ namespace SimulationScripts.BibiteScripts
 
         private static string GetModFolderPath()
         {
-            string folderPath = Application.dataPath + "/Mods/";
-            return folderPath;
+            return Application.dataPath + "/Mods/";
         }
 
         public static string json { get; set; }
@@ -57,7 +56,7 @@ namespace SimulationScripts.BibiteScripts
 
         public class Genes
         {
-            public Genes1 genes { get; set; }
+            public GeneValues genes { get; set; }
             public string tag { get; set; }
 
             public Genes()
@@ -65,7 +64,7 @@ namespace SimulationScripts.BibiteScripts
             }
         }
 
-        public class Genes1
+        public class GeneValues
         {
             /// <summary>
             /// Each nullable field maps by position to a gene slot from 0 to 27 in
@@ -359,9 +358,8 @@ namespace SimulationScripts.BibiteScripts
                                                     node.Desc = Node.Desc;
                                                 }
 
-                                                // The node is written back to the list, which
-                                                // suggests Node is a value type; changes to the
-                                                // local copy would otherwise be lost.
+                                                // Node is a value type, so the changed copy is
+                                                // written back to the list.
                                                 dis.nodese[i] = node;
                                                 skip = false;
                                                 break;
